@@ -12,13 +12,16 @@ namespace UltraGridSampleCSharp
         }
 
         /// <summary>
-        /// Layouts are saved before the base closing logic runs, and even if a handler later
-        /// cancels the close.
+        /// Layouts are saved after the base closing logic runs, and only if no handler cancels
+        /// the close, since saving unbinds the grids.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            RecursivelyIterateControls(this);
             base.OnFormClosing(e);
+            if (!e.Cancel)
+            {
+                RecursivelyIterateControls(this);
+            }
         }
 
 

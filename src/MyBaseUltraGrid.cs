@@ -118,12 +118,17 @@ namespace UltraGridSampleCSharp
             //Delete the Old Layouts if Version is different
             string[] files = Directory.GetFiles(strExecutablePath, grid.FindForm().Name + "_" + grid.Name + "_*.xml");
             // Every file for this form and grid is deleted whatever its version, including the
-            // current one, so exactly one file remains after the save.
+            // current one, so exactly one file remains after the save. A match with more "_" parts
+            // is left: it belongs to another grid ("grd" also matches "MyForm_grd_x_3.xml"), or to
+            // a Version that holds "_".
             int i = 0;
             for (i = 0; i < files.Length; i++)
             {
                 string filePath = Convert.ToString(files[i]);
-                File.Delete(filePath);
+                if (Path.GetFileName(filePath).Split('_').Length == (grid.FindForm().Name + "_" + grid.Name + "_").Split('_').Length)
+                {
+                    File.Delete(filePath);
+                }
             }
 
             //Save the Layout

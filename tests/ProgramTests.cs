@@ -52,6 +52,12 @@ public class ProgramTests
         File.WriteAllText(Path.Combine(Layouts, "MyForm_grdCustomers_2.xml"), "<Layout />");
         RunProgram(form =>
         {
+            // A close that a handler cancels leaves the form open with its rows.
+            FormClosingEventHandler cancel = (sender, e) => e.Cancel = true;
+            form.FormClosing += cancel;
+            form.Close();
+            form.FormClosing -= cancel;
+            Assert.Equal(3, Grid(form).Rows.Count);
             DataGridViewColumn prefix = Grid(form).Columns["cust_Prefix"];
             prefix.Width = 90;
             // Past the last column, as a user drags it there.
