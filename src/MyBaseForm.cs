@@ -33,9 +33,9 @@ namespace UltraGridSampleCSharp
 
             foreach (Control myControl in currentControl.Controls)
             {
-                if (myControl is MyBaseUltraGrid)
+                if (myControl is MyBaseUltraGrid grid)
                 {
-                    ((MyBaseUltraGrid)myControl).SaveGridLayoutAndLeave((MyBaseUltraGrid)myControl);
+                    grid.SaveGridLayoutAndLeave(grid);
                 }
                 else
                 {
