@@ -94,9 +94,7 @@ namespace UltraGridSampleCSharp
         /// </summary>
         public void SaveGridLayoutAndLeave(Infragistics.Win.UltraWinGrid.UltraGrid grid)
         {
-            string strExecutablePath = null;
-            string strPath = null;
-            strExecutablePath = Application.StartupPath + @"\Layouts";
+            string strExecutablePath = Application.StartupPath + @"\Layouts";
 
             // Directory creation failures are swallowed; GetFiles below will then throw, because
             // nothing guards it.
@@ -121,10 +119,9 @@ namespace UltraGridSampleCSharp
             // current one, so exactly one file remains after the save. A match with more "_" parts
             // is left: it belongs to another grid ("grd" also matches "MyForm_grd_x_3.xml"), or to
             // a Version that holds "_".
-            int i = 0;
-            for (i = 0; i < files.Length; i++)
+            for (int i = 0; i < files.Length; i++)
             {
-                string filePath = Convert.ToString(files[i]);
+                string filePath = files[i];
                 if (Path.GetFileName(filePath).Split('_').Length == (grid.FindForm().Name + "_" + grid.Name + "_").Split('_').Length)
                 {
                     File.Delete(filePath);
@@ -132,7 +129,7 @@ namespace UltraGridSampleCSharp
             }
 
             //Save the Layout
-            strPath = strExecutablePath + @"\" + grid.FindForm().Name + "_" + grid.Name + "_" + Version + @".xml";
+            string strPath = strExecutablePath + @"\" + grid.FindForm().Name + "_" + grid.Name + "_" + Version + @".xml";
             try
             {
                 // PropertyCategories.All writes the full layout, not just column order and widths.
