@@ -16,10 +16,7 @@ namespace UltraGridSampleCSharp
         private MyBaseUltraGrid grdCustomers;
         private MicroFour.StrataFrame.Business.BusinessBindingSource businessBindingSource1;
         #region " Windows Form Designer generated code "
-        /// <summary>
-        /// components is never assigned in this class's shown code, so this guard stays false
-        /// unless the base sets it.
-        /// </summary>
+        //Form overrides dispose to clean up the component list.
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void Dispose(bool disposing)
         {
