@@ -119,10 +119,11 @@ namespace UltraGridSampleCSharp
             // current one, so exactly one file remains after the save. A match with more "_" parts
             // is left: it belongs to another grid ("grd" also matches "MyForm_grd_x_3.xml"), or to
             // a Version that holds "_".
+            int layoutNameParts = (grid.FindForm().Name + "_" + grid.Name + "_").Split('_').Length;
             for (int i = 0; i < files.Length; i++)
             {
                 string filePath = files[i];
-                if (Path.GetFileName(filePath).Split('_').Length == (grid.FindForm().Name + "_" + grid.Name + "_").Split('_').Length)
+                if (Path.GetFileName(filePath).Split('_').Length == layoutNameParts)
                 {
                     File.Delete(filePath);
                 }
